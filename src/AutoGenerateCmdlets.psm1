@@ -1,0 +1,55 @@
+function Set-Property
+{
+    <#
+    .Synopsis
+        Sets the properties and event handlers of an object
+    .Description
+        Sets each property of the InputObject that a key of the Property dictionary names to
+        that key's value, converted by PowerShell. A key On_<Event> adds its script blocks as
+        handlers of the event <Event>. A property that already holds a list or a dictionary
+        is filled with the items or entries of a value that is not of the property's own type.
+        A key that names neither an event nor a property is passed over.
+    .Example
+        Set-Property -property $psBoundParameters -inputObject $Object
+    #>
+    param(
+    [Parameter(Mandatory=$true)]
+    [Collections.IDictionary]
+    $Property,
+
+    [Parameter(Mandatory=$true,ValueFromPipeline=$true)]
+    $InputObject
+    )
+
+    process {
+        foreach ($p in $Property.GetEnumerator()) {
+            if ($p.Key -like 'On_*') {
+                foreach ($handler in $p.Value) {
+                    $InputObject."add_$($p.Key.Substring(3))"($handler)
+                }
+                continue
+            }
+
+            $prop = $InputObject.psobject.Properties[$p.Key]
+            if (-not $prop) {
+                continue
+            }
+
+            $current = $prop.Value
+            $value = $p.Value
+            if ($value -is $prop.TypeNameOfValue) {
+                $prop.Value = $value
+            } elseif ($current -is [Collections.IDictionary]) {
+                foreach ($entry in $value.GetEnumerator()) {
+                    $current.Add($entry.Key, $entry.Value)
+                }
+            } elseif ($current -is [Collections.IList]) {
+                foreach ($item in $value) {
+                    $null = $current.Add($item)
+                }
+            } else {
+                $prop.Value = $value
+            }
+        }
+    }
+}
