@@ -53,3 +53,36 @@ function Set-Property
         }
     }
 }
+
+function Out-Xaml
+{
+    <#
+    .Synopsis
+        Writes an object as XAML
+    .Description
+        Writes the XAML text of each object from the pipeline, made by WPF's XamlWriter.
+        With -Flash, the object is first shown for a moment in a window that opens with it
+        as its content and closes again.
+    .Example
+        New-DecimalAnimation -From 0 -To 1 | Out-Xaml
+    #>
+    param(
+    [Parameter(Mandatory=$true,ValueFromPipeline=$true)]
+    $InputObject,
+
+    [switch]
+    $Flash
+    )
+
+    process {
+        if ($Flash) {
+            $window = New-Object Windows.Window
+            $window.Content = $InputObject
+            $window.SizeToContent = 'WidthAndHeight'
+            $window.add_ContentRendered({ $this.Close() })
+            $null = $window.ShowDialog()
+        }
+
+        [Windows.Markup.XamlWriter]::Save($InputObject)
+    }
+}
