@@ -37,13 +37,12 @@ function Set-Property
 
             $current = $prop.Value
             $value = $p.Value
-            if ($value -is $prop.TypeNameOfValue) {
-                $prop.Value = $value
-            } elseif ($current -is [Collections.IDictionary]) {
+            $ownType = $value -is $prop.TypeNameOfValue
+            if (-not $ownType -and $current -is [Collections.IDictionary]) {
                 foreach ($entry in $value.GetEnumerator()) {
                     $current.Add($entry.Key, $entry.Value)
                 }
-            } elseif ($current -is [Collections.IList]) {
+            } elseif (-not $ownType -and $current -is [Collections.IList]) {
                 foreach ($item in $value) {
                     $null = $current.Add($item)
                 }
