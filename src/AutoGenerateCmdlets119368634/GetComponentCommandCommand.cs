@@ -127,11 +127,12 @@ namespace AutoGenerateCmdlets119368634
                 ErrorRecord myerror = aPSE == null ? new ErrorRecord(e, "EmbeddedProcessRecordError", ErrorCategory.NotSpecified, null) : aPSE.ErrorRecord;
                 
                 if (myerror != null) { WriteError(myerror); }
-            }
-            // Every exception is caught above, so this restore runs after both success and
-            // failure.
-            if (existingmode != PSLanguageMode.FullLanguage) {
-                this.SessionState.LanguageMode = existingmode;
+            } finally {
+                // WriteError itself throws under a stop preference or a stopped pipeline, so the
+                // restore runs here, after both success and failure.
+                if (existingmode != PSLanguageMode.FullLanguage) {
+                    this.SessionState.LanguageMode = existingmode;
+                }
             }
             
         }

@@ -114,11 +114,12 @@ namespace AutoGenerateCmdlets1436958688
                 ErrorRecord myerror = aPSE == null ? new ErrorRecord(e, "EmbeddedProcessRecordError", ErrorCategory.NotSpecified, null) : aPSE.ErrorRecord;
                 
                 if (myerror != null) { WriteError(myerror); }
-            }
-            // Reached whether or not the invocation threw, because the catch handles every
-            // exception.
-            if (existingmode != PSLanguageMode.FullLanguage) {
-                this.SessionState.LanguageMode = existingmode;
+            } finally {
+                // Reached whether or not the invocation threw, and also when WriteError throws
+                // under a stop preference or a stopped pipeline.
+                if (existingmode != PSLanguageMode.FullLanguage) {
+                    this.SessionState.LanguageMode = existingmode;
+                }
             }
             
         }

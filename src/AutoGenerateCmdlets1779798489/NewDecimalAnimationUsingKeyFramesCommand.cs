@@ -133,10 +133,11 @@ param($BoundParameters,$KeyFrames,$IsAdditive,$IsCumulative,$AccelerationRatio,$
           } catch (Exception ex) {
               ErrorRecord error = ex is ActionPreferenceStopException ? ((ActionPreferenceStopException)ex).ErrorRecord : new ErrorRecord(ex, "EmbeddedProcessRecordError", ErrorCategory.NotSpecified, null);
               if (error != null) { WriteError(error); }
-          }
+          } finally {
            if (oldLanguageMode != PSLanguageMode.FullLanguage) {
                 SessionState.LanguageMode = oldLanguageMode;
             }
+          }
         }
  
 

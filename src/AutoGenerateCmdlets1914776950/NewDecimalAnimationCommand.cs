@@ -139,10 +139,11 @@ param($BoundParameters,$From,$To,$By,$IsAdditive,$IsCumulative,$AccelerationRati
           } catch (Exception ex) {
               ErrorRecord error = ex is ActionPreferenceStopException ? ((ActionPreferenceStopException)ex).ErrorRecord : new ErrorRecord(ex, "EmbeddedProcessRecordError", ErrorCategory.NotSpecified, null);
               if (error != null) { WriteError(error); }
-          }
+          } finally {
            if (oldLanguageMode != PSLanguageMode.FullLanguage) {
                 SessionState.LanguageMode = oldLanguageMode;
             }
+          }
         }
  
 
