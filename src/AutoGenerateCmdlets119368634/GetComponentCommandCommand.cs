@@ -93,7 +93,6 @@ namespace AutoGenerateCmdlets119368634
             // The pipeline is reused across records, so the previous record's script and
             // parameters are removed before new ones are added.
             this.pipeline.Commands.Clear();
-            System.Collections.Generic.Dictionary<string, object> boundparams = MyInvocation.BoundParameters;
 
             // The current mode is captured so that it can be put back once this record is done.
             PSLanguageMode existingmode = this.SessionState.LanguageMode;

@@ -57,9 +57,6 @@ namespace AutoGenerateCmdlets1277433678
         {
             _pipeline.Commands.Clear();
             
-            // Save the bound parameters so they can be reconstituted
-            Dictionary<string, Object> psBoundParameters = MyInvocation.BoundParameters;
-            
             // Decide if the pipeline should be run in a constrained language mode
             // This allows the module to use full language features (trusted), but
             // call it from a FullLanguage or ConstrainedLanguage session

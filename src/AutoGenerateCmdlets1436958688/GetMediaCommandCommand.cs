@@ -81,7 +81,6 @@ namespace AutoGenerateCmdlets1436958688
             // The pipeline is reused, so commands from an earlier record must be cleared before
             // adding new ones.
             this.pipeline.Commands.Clear();
-            System.Collections.Generic.Dictionary<string, object> boundparams = MyInvocation.BoundParameters;
 
             // The existing mode is kept so the session can be returned to it after the script
             // runs.

@@ -83,7 +83,6 @@ public class NewDecimalAnimationUsingKeyFramesCommand : PSCmdlet {
 
         protected override void ProcessRecord() {
             pipeline.Commands.Clear();
-            Dictionary<string, object> __boundParameters = MyInvocation.BoundParameters;
             PSLanguageMode oldLanguageMode = SessionState.LanguageMode;
             if (oldLanguageMode != PSLanguageMode.FullLanguage) {
                 SessionState.LanguageMode = PSLanguageMode.FullLanguage;
@@ -125,7 +124,7 @@ param($BoundParameters,$KeyFrames,$IsAdditive,$IsCumulative,$AccelerationRatio,$
 
         Write-Output (,$Object)
 ", true);
-          foreach (var keyValue in  ((Dictionary<string, object>)this.MyInvocation.BoundParameters)) {
+          foreach (var keyValue in this.MyInvocation.BoundParameters) {
                   pipeline.Commands[0].Parameters.Add(keyValue.Key, keyValue.Value);
           }
           try {

@@ -89,7 +89,6 @@ public class NewDecimalAnimationCommand : PSCmdlet {
 
         protected override void ProcessRecord() {
             pipeline.Commands.Clear();
-            Dictionary<string, object> __boundParameters = MyInvocation.BoundParameters;
             PSLanguageMode oldLanguageMode = SessionState.LanguageMode;
             if (oldLanguageMode != PSLanguageMode.FullLanguage) {
                 SessionState.LanguageMode = PSLanguageMode.FullLanguage;
@@ -131,7 +130,7 @@ param($BoundParameters,$From,$To,$By,$IsAdditive,$IsCumulative,$AccelerationRati
 
         Write-Output (,$Object)
 ", true);
-          foreach (var keyValue in ((Dictionary<string, object>)MyInvocation.BoundParameters)) {
+          foreach (var keyValue in MyInvocation.BoundParameters) {
                   pipeline.Commands[0].Parameters.Add(keyValue.Key, keyValue.Value);
           }
           try {
